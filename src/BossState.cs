@@ -1,0 +1,9 @@
+/// <summary>
+/// Boss state.
+/// </summary>
+public enum BossState {
+	None,
+	First,
+	Second,
+	Third
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Game mode.
+/// </summary>
+public enum GameMode {
+	General,
+	Boss
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Game state.
+/// </summary>
+public enum GameState {
+	Help,
+	Init,
+	Playing,
+	Pause,
+	Over
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Mole type.
+/// </summary>
+public enum MoleType {
+	AddTime,
+	General,
+	General2,
+	Cute,
+	Boss
+}

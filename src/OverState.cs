@@ -1,0 +1,8 @@
+/// <summary>
+/// Game Over state.
+/// </summary>
+public enum OverState {
+	None,
+	Save,
+	Complete
+}

@@ -1,0 +1,5 @@
+public enum ShowStep{
+	None,
+	Show,
+	Complete
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Touch state.
+/// </summary>
+public enum TouchState {
+	Up,
+	Down
+}

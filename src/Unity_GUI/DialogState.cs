@@ -1,0 +1,9 @@
+namespace Unity_GUI{
+	/// <summary>
+	/// Dialog state.
+	/// </summary>
+	public enum DialogState {
+		Resume,
+		Stop
+	}
+}
