@@ -206,8 +206,8 @@ public class DRANORELUnityHook : MonoBehaviour
 		UnityEngine.Debug.Log ("[Unity][DRANORELUnityHook][dranorel] DRANORELUnityHook invite!!");
 		AndroidJavaObject androidPlugin = new AndroidJavaObject ("com.rolltech.dranorel.unity.DRANORELUnityPlugin");
 		UnityEngine.Debug.Log ("[Unity][DRANORELUnityHook][dranorel] DRANORELUnityHook invoke DRANOREL invite!!");
-		// Here the enum itself is passed, not the converted int used by login and the post calls.
-		androidPlugin.Call ("invite", new object[]{title,message,snstype});
+		// The social type is sent as its integer ordinal, as login and the post calls send it.
+		androidPlugin.Call ("invite", new object[]{title,message,getSocialType(snstype)});
 	}
 	
 	// submit score

@@ -727,6 +727,7 @@ public class Game : MonoBehaviour {
                 if (Input.GetKeyDown(KeyCode.Escape))
                 {
                     dialogs.RemoveAt(dialogs.Count - 1);
+                    GUIDialog.Count--;
                     if (dialogs.Count == 0)
                     {
                         GameSettings.DialogState = DialogState.Resume;
@@ -1126,16 +1127,15 @@ public class Game : MonoBehaviour {
 
     private void HandleMoleState(Mole mole)
     {
-        // tempMove is the fully hidden MoveValue for this row. Row 1 uses 144 here while Reset and
-        // HandleGameOver use 145, so a middle-row mole that sinks back settles one pixel higher
-        // than a freshly reset one.
+        // tempMove is the fully hidden MoveValue for this row, the same depth that Reset and
+        // HandleGameOver use.
         switch (mole.ScaleType)
         {
             case 0:
                 tempMove = 130;
                 break;
             case 1:
-                tempMove = 144;
+                tempMove = 145;
                 break;
             case 2:
                 tempMove = 170;
@@ -1290,12 +1290,12 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,14]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_0");
+                    DRANORELUnityHook.unlockAchievement("AhyAZK7uvJR6WdA");
                     
                     GameSettings.IsLock[0] = true;
                 }
 
-                DRANORELUnityHook.submitScore("YOUR_LEADERBOARD_ID_GENERAL", GameSettings.GeneralScore);
+                DRANORELUnityHook.submitScore("LOm89Qi1ZASJX", GameSettings.GeneralScore);
 
                 Menu.SaveGameData();
             }
@@ -1315,7 +1315,7 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,17]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_3");
+                    DRANORELUnityHook.unlockAchievement("A7tsZ6COED7sG2Q");
                     GameSettings.IsLock[3] = true;
                 }
             }
@@ -1332,7 +1332,7 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,16]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_2");
+                    DRANORELUnityHook.unlockAchievement("APjrBfxkvtUWIib");
                     GameSettings.IsLock[2] = true;
                 }
             }
@@ -1349,7 +1349,7 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,15]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_1");
+                    DRANORELUnityHook.unlockAchievement("A6Z1mOZfRDEcDT9");
                     GameSettings.IsLock[1] = true;
                 }
             }
@@ -1378,11 +1378,11 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,18]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_4");
+                    DRANORELUnityHook.unlockAchievement("AUkkp2JbI4omshP");
                     GameSettings.IsLock[4] = true;
                 }
 
-                DRANORELUnityHook.submitScore("YOUR_LEADERBOARD_ID_BOSS", GameSettings.BossScore);
+                DRANORELUnityHook.submitScore("Lgs8ZkvVAmPZ9", GameSettings.BossScore);
 
                 Menu.SaveGameData();
             }
@@ -1401,7 +1401,7 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,21]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_7");
+                    DRANORELUnityHook.unlockAchievement("ASYckEitEfipkGz");
                     GameSettings.IsLock[7] = true;
                 }
             }
@@ -1418,7 +1418,7 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,20]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_6");
+                    DRANORELUnityHook.unlockAchievement("ALucFkcNMrHI2Qd");
                     GameSettings.IsLock[6] = true;
                 }
             }
@@ -1435,7 +1435,7 @@ public class Game : MonoBehaviour {
                         AddDialog(GameSettings.GameString[(int)GameSettings.Language,19]);
                     }
 
-                    DRANORELUnityHook.unlockAchievement("YOUR_ACHIEVEMENT_ID_5");
+                    DRANORELUnityHook.unlockAchievement("AoV3X3MY0KLaNDY");
                     GameSettings.IsLock[5] = true;
                 }
             }

@@ -129,7 +129,7 @@ public class Menu : MonoBehaviour {
 				DateTime today=DateTime.Now;
 				// A saved date older than 14 days queues the social dialog, which UpdateMenu opens
 				// only for guest users.
-				if((today-new DateTime(year,month,day)).Days>14 && !DRANORELUnityHook.isGuestUser()){
+				if((today-new DateTime(year,month,day)).Days>14 && DRANORELUnityHook.isGuestUser()){
 					isShowSocial=ShowStep.Show;
 				}	
 			}
@@ -301,7 +301,8 @@ public class Menu : MonoBehaviour {
 				btnAboutOk.Update();
 			}
 		}else{
-			foreach(GUIDialog dialog in Game.dialogs){
+			// A copy, because a dialog that closes removes itself from the list.
+			foreach(GUIDialog dialog in Game.dialogs.ToArray()){
 				dialog.Update();
 			}
 		}

@@ -104,10 +104,10 @@ public class JobTests {
 		}
 		mole.MoleType = MoleType.General;
 		scene.Tap (mole);
-		scene.Do ("wait 1.5");
+		scene.Do ("wait 0.6");
+		Assert.Equal (MoleState.HurtDown, mole.MoleState);
 		Assert.Equal (30, scene.Game.score);
 		Assert.Contains ("label \"30\" at (1085", scene.Show ());
-		Assert.Equal (MoleState.None, mole.MoleState);
 		scene.Do ("wait 60");
 		Assert.Equal (GameState.Over, GameSettings.GameState);
 	}
@@ -200,7 +200,7 @@ public class JobTests {
 
 	[Fact]
 	public void EveryHookCallReachesThePluginWithConvertedArguments () {
-		new Scene ();
+		Scene scene = new Scene ();
 		DRANORELUnityHook.login (DRANORELUnityHook.DRANORELSocialType.TWITTER);
 		DRANORELUnityHook.invite ("title", "message", DRANORELUnityHook.DRANORELSocialType.TWITTER);
 		DRANORELUnityHook.submitScore ("LOm89Qi1ZASJX", 500);
@@ -208,7 +208,7 @@ public class JobTests {
 		DRANORELUnityHook.getCountryCode (DRANORELUnityHook.DRANORELRule.BILLING_COUNTRY_CODE_BY_IP);
 		DRANORELUnityHook.postText ("message", "link", "description", DRANORELUnityHook.DRANORELSocialType.SUPPORT_COUNT);
 		DRANORELUnityHook.showToast ("hello", DRANORELUnityHook.LENGTH_LONG, DRANORELUnityHook.BOTTOM);
-		string output = Console.Out.ToString ();
+		string output = scene.Output.ToString ();
 		Assert.Contains (Plugin + "login(1)", output);
 		Assert.Contains (Plugin + "invite(title, message, 1)", output);
 		Assert.Contains (Plugin + "sumbitScore(LOm89Qi1ZASJX, 500)", output);
