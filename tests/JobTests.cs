@@ -114,9 +114,7 @@ public class JobTests {
 
 	[Fact]
 	public void BossGameBossTakesThreeTapsFor200 () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.Boss);
+		Scene scene = Scene.Playing (GameMode.Boss);
 		Assert.Equal (GameMode.Boss, GameSettings.GameMode);
 		Assert.Equal (3, Game.life);
 		Mole boss = scene.Up (MoleType.Boss);
@@ -129,9 +127,7 @@ public class JobTests {
 
 	[Fact]
 	public void PauseResumesReplaysAndQuitsToTheMenu () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		scene.Do ("key Escape", "wait 1");
 		Assert.Contains ("label \"Resume\"", scene.Show ());
 		scene.Do ("tap 630 240");
@@ -149,9 +145,7 @@ public class JobTests {
 
 	[Fact]
 	public void GameOverKeepsSavesSubmitsAndPostsTheBestScore () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		scene.Game.score = 120;
 		Game.ganrelTime = 1;
 		scene.Do ("wait 1.2");
@@ -220,9 +214,7 @@ public class JobTests {
 
 	[Fact]
 	public void AHitVibratesAndPlaysItsSound () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		scene.Tap (scene.Up (MoleType.Cute));
 		Assert.Contains ("java: android.os.Vibrator.vibrate(350)", scene.Output.ToString ());
 		Assert.True (scene.Game.ScreamsAudio.isPlaying);

@@ -62,9 +62,7 @@ public class RuleTests {
 	[InlineData (MoleType.AddTime, 0, 5, 0)]
 	[InlineData (MoleType.Cute, 0, 0, -1)]
 	public void EachKindOfMoleScoresAddsTimeOrCostsALife (MoleType type, int points, int seconds, int lives) {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		int time = Game.ganrelTime, life = Game.life;
 		scene.Game.intervalTimer = 0;
 		scene.Tap (scene.Up (type));
@@ -74,9 +72,7 @@ public class RuleTests {
 
 	[Fact]
 	public void MoleIsHitOnlyInsideItsWindowAndOnlyOnce () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		Mole mole = scene.Up (MoleType.General);
 		mole.MoleState = MoleState.MoveDown;
 		mole.MoveValue = 121;
@@ -90,9 +86,7 @@ public class RuleTests {
 
 	[Fact]
 	public void MiddleRowMoleSinksToItsRowDepth () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		Mole mole = scene.Game.mole[5];
 		mole.MoleState = MoleState.MoveDown;
 		mole.MoveValue = 140;
@@ -102,9 +96,7 @@ public class RuleTests {
 
 	[Fact]
 	public void LastLifeLostEndsTheGame () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		Game.life = 1;
 		scene.Tap (scene.Up (MoleType.Cute));
 		scene.Do ("wait 0.1");
@@ -113,9 +105,7 @@ public class RuleTests {
 
 	[Fact]
 	public void BossGoesThroughThreeStagesAndOneThatEscapesCostsALife () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.Boss);
+		Scene scene = Scene.Playing (GameMode.Boss);
 		Mole boss = scene.Up (MoleType.Boss);
 		scene.Tap (boss);
 		scene.Tap (boss);
@@ -156,9 +146,7 @@ public class RuleTests {
 
 	[Fact]
 	public void BackOnAGameDialogClosesItAndTheGameOverScreenStillAnswers () {
-		Scene scene = new Scene (Scene.Returning (), user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General);
 		scene.Game.score = 2100;
 		Game.life = 0;
 		scene.Do ("wait 0.5", "key Escape", "wait 0.5", "tap 640 470", "wait 1");
@@ -170,9 +158,7 @@ public class RuleTests {
 
 	[Fact]
 	public void GameOverScreenIgnoresTapsForASecondThenPlaysAgainOrGoesBack () {
-		Scene scene = new Scene (Scene.Returning () + "highScore=500\n", user: "Amy");
-		scene.ToMenu ();
-		scene.StartGame (GameMode.General);
+		Scene scene = Scene.Playing (GameMode.General, "highScore=500\n");
 		Game.ganrelTime = 0;
 		scene.Do ("wait 0.1", "tap 640 360");
 		Assert.Equal (GameState.Over, GameSettings.GameState);

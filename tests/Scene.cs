@@ -97,6 +97,16 @@ public class Scene {
 	}
 
 	/// <summary>
+	/// A game of a returning, signed-in player, started from the menu.
+	/// </summary>
+	public static Scene Playing (GameMode mode, string prefs = "") {
+		Scene scene = new Scene (Returning () + prefs, user: "Amy");
+		scene.ToMenu ();
+		scene.StartGame (mode);
+		return scene;
+	}
+
+	/// <summary>
 	/// Taps a front-row mole where no other mole reaches.
 	/// </summary>
 	public void Tap (Mole mole) {
