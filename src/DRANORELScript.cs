@@ -44,32 +44,15 @@ public class DRANORELScript : MonoBehaviour
 		if(result != "true" && result != "false" && Application.internetReachability != NetworkReachability.NotReachable)
 		{
 			//若分數有千分號則去掉千分號
-			if(result_formatted.Length == 6)
-			{
-				// Removes two separators at fixed places, e.g. "1,2,345" becomes "12345"; the
-				// second index is taken after the first removal has shifted the string.
-				result_formatted = result_formatted.Remove (1, 1);
-				result_formatted = result_formatted.Remove (4, 1);
-			}
-			
-			if(result_formatted.Length == 7)
-			{
-				result_formatted = result_formatted.Remove (2, 1);
-				result_formatted = result_formatted.Remove (5, 1);
-			}
-			
-			if(result_formatted.Length == 8)
-			{
-				result_formatted = result_formatted.Remove (3, 1);
-				result_formatted = result_formatted.Remove (6, 1);
-			}
+			// Keeps the digits alone, whatever the length: the separators and the one-character
+			// suffix go, e.g. "12,345X" becomes "12345" and "999X" becomes "999".
+			result_formatted = System.Text.RegularExpressions.Regex.Replace (result_formatted, "[^0-9]", "");
 			
 			// TestCount advances only after the first result, so any later callback overwrites
 			// slot 1 and BossScore.
 			GameSettings.TempScore[GameSettings.TestCount] = result_formatted;			
 			
-			// Throws if anything non-numeric survives the separator stripping, such as a score
-			// with a different separator layout.
+			// Throws if the answer held no digit at all.
 			int score = System.Convert.ToInt32(GameSettings.TempScore[GameSettings.TestCount]);
 			if (GameSettings.TestCount == 1) {
 				GameSettings.BossScore = score;

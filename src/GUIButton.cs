@@ -40,7 +40,7 @@ public class GUIButton
         {
             // Flips Y because mouse input starts at the bottom but GUI rects start at the top.
             Vector2 MousePos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-            if (Input.GetMouseButton(0) && TouchArea.Contains(MousePos))
+            if (Input.GetMouseButton(0) && TouchArea.Contains(MousePos) && (isClick || Input.GetMouseButtonDown(0)))
             {
                 TouchState = TouchState.Down;
                 isClick = true;

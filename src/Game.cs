@@ -451,6 +451,7 @@ public class Game : MonoBehaviour {
         }
 
         score = 0;
+        tempAddScore = 0;
         time = 3;
         backwardState = BackwardState.Three;
         for (int i = 0; i < numAlphas.Length; i++)
@@ -492,16 +493,17 @@ public class Game : MonoBehaviour {
                 {
                     pauseState = TransformState.FadeOut;
                 }
+                // The music comes back only with a panel that closes.
                 if (GameSettings.GameMode == GameMode.Boss)
                 {
-                    if (!BossBGM.isPlaying)
+                    if (!BossBGM.isPlaying && pauseTempY >= 0)
                     {
                         BossBGM.Play();
                     }
                 }
                 else
                 {
-                    if (!NormalBGM.isPlaying)
+                    if (!NormalBGM.isPlaying && pauseTempY >= 0)
                     {
                         NormalBGM.Play();
                     }
@@ -681,6 +683,9 @@ public class Game : MonoBehaviour {
                     }
                     else
                     {
+                        // Points still queued when the timer runs out count too.
+                        score += tempAddScore;
+                        tempAddScore = 0;
                         HandleGameOver();
                     }
                     break;
@@ -844,11 +849,9 @@ public class Game : MonoBehaviour {
         }
         else if (life <= 0)
         {
-            // The life check runs before HandleGameOver sets Over, so on the first game-over frame
-            // this block is skipped. Points still queued are flushed on later frames only if this
-            // method keeps running, and in general mode the Over check in UpdateGame stops further
-            // calls.
-            if (GameSettings.GameState == GameState.Over)
+            // UpdateGame has just set Playing, so points still queued are added here, before
+            // HandleGameOver sets Over and saves the best score.
+            if (GameSettings.GameState != GameState.Over)
             {
                 if (tempAddScore > 0)
                 {

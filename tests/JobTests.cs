@@ -136,9 +136,13 @@ public class JobTests {
 		scene.Do ("wait 1");
 		Assert.Equal (GameState.Playing, GameSettings.GameState);
 		scene.Game.score = 90;
+		scene.Tap (scene.Up (MoleType.General));
 		scene.Do ("tap 1180 620", "wait 1", "tap 630 365", "wait 1");
 		Assert.Equal (new[] { 0, 3 }, new[] { scene.Game.score, scene.Game.time });
 		Assert.Equal (GameState.Init, GameSettings.GameState);
+		// The new game starts from nothing: the hit's points still to count are gone too.
+		scene.Do ("wait 3.2");
+		Assert.Equal (0, scene.Game.score);
 		scene.Do ("tap 1180 620", "wait 1", "tap 630 490", "wait 1.5");
 		Assert.Equal (ScreenState.Menu, GameSettings.CurrentScreen);
 	}
@@ -146,9 +150,11 @@ public class JobTests {
 	[Fact]
 	public void GameOverKeepsSavesSubmitsAndPostsTheBestScore () {
 		Scene scene = Scene.Playing (GameMode.General);
-		scene.Game.score = 120;
-		Game.ganrelTime = 1;
-		scene.Do ("wait 1.2");
+		scene.Game.score = 90;
+		// A hit just before the time runs out: its 30 points count.
+		scene.Tap (scene.Up (MoleType.General));
+		Game.ganrelTime = 0;
+		scene.Do ("wait 0.5");
 		Assert.Equal (GameState.Over, GameSettings.GameState);
 		string output = scene.Output.ToString ();
 		Assert.Contains (Plugin + "sumbitScore(LOm89Qi1ZASJX, 120)", output);

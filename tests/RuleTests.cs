@@ -98,9 +98,12 @@ public class RuleTests {
 	public void LastLifeLostEndsTheGame () {
 		Scene scene = Scene.Playing (GameMode.General);
 		Game.life = 1;
+		scene.Tap (scene.Up (MoleType.General));
 		scene.Tap (scene.Up (MoleType.Cute));
 		scene.Do ("wait 0.1");
 		Assert.Equal (GameState.Over, GameSettings.GameState);
+		// The hit's points, still being counted up, are in the final and the best score.
+		Assert.Contains (Plugin + "sumbitScore(LOm89Qi1ZASJX, 30)", scene.Output.ToString ());
 	}
 
 	[Fact]
@@ -174,6 +177,9 @@ public class RuleTests {
 	[InlineData ("1,234X", 1234)]
 	[InlineData ("12,345X", 12345)]
 	[InlineData ("123,456X", 123456)]
+	[InlineData ("999X", 999)]
+	[InlineData ("12,345", 12345)]
+	[InlineData ("1,234", 1234)]
 	public void LeaderboardScoreDropsItsSeparatorAndSuffix (string answer, int score) {
 		new Scene ().Do ("send loginCB true", "send loadScoreCB " + answer);
 		Assert.Equal (score, GameSettings.GeneralScore);

@@ -5,12 +5,17 @@ namespace UnityEngine {
 		public static Vector3 mousePosition { get; private set; }
 		public static Touch[] touches { get; private set; } = new Touch[0];
 		public static bool multiTouchEnabled;
-		private static bool mouseHeld, mouseUp;
+		private static bool mouseHeld, mouseDown, mouseUp;
 		internal static KeyCode? keyDown;
 
 		public static bool GetMouseButton (int button)
 		{
 			return button == 0 && mouseHeld;
+		}
+
+		public static bool GetMouseButtonDown (int button)
+		{
+			return button == 0 && mouseDown;
 		}
 
 		public static bool GetMouseButtonUp (int button)
@@ -30,7 +35,7 @@ namespace UnityEngine {
 		internal static void Finger (Vector2 position, bool down)
 		{
 			mousePosition = new Vector3 (position.x, position.y, 0);
-			mouseHeld = down;
+			mouseHeld = mouseDown = down;
 			mouseUp = !down;
 			touches = new Touch[] { new Touch { position = position, phase = down ? TouchPhase.Began : TouchPhase.Ended } };
 		}
