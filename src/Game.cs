@@ -99,7 +99,7 @@ public class Game : MonoBehaviour {
 
     private System.Random objRandom;
 
-    public static int ganrelTime,
+    public static int generalTime,
                life;
 
     public GUIButton btnOk;
@@ -120,7 +120,7 @@ public class Game : MonoBehaviour {
     private int tempHeight,
                  tempMove;
 
-    private bool isFlicher = true;
+    private bool isFlicker = true;
 
     public GUIStyle guiStyleText,
                     guiStyleNumber,
@@ -317,7 +317,7 @@ public class Game : MonoBehaviour {
 
     }
 
-    private void PlayAgainAction(System.Object sneder, System.EventArgs e)
+    private void PlayAgainAction(System.Object sender, System.EventArgs e)
     {
         // Ignores taps during the first second of the game-over screen, see HandleGameOver.
         if(delayTime > 1000)
@@ -464,7 +464,7 @@ public class Game : MonoBehaviour {
         {
             case GameMode.General:
                 life = 5;
-                ganrelTime = 60;
+                generalTime = 60;
                 break;
             case GameMode.Boss:
                 life = 3;
@@ -479,7 +479,7 @@ public class Game : MonoBehaviour {
         }
         overState = OverState.None;
         intervalTimer = 0;
-        isFlicher = true;
+        isFlicker = true;
     }
 
     private void UpdateGame()
@@ -677,7 +677,7 @@ public class Game : MonoBehaviour {
             switch (GameSettings.GameMode)
             {
                 case GameMode.General:
-                    if (ganrelTime > 0)
+                    if (generalTime > 0)
                     {
                         UpdateGameLogic();
                     }
@@ -762,7 +762,7 @@ public class Game : MonoBehaviour {
                 if (intervalTimer >= 1000)
                 {
                     intervalTimer = 0;
-                    ganrelTime--;
+                    generalTime--;
                 }
             }
 
@@ -981,7 +981,7 @@ public class Game : MonoBehaviour {
             if(flickerTime > (700 - ((5 - life) * 100) + ((life - 5) * 60)))
             {
                 flickerTime = 0;
-                isFlicher = !isFlicher;
+                isFlicker = !isFlicker;
             }
         }
         else
@@ -991,7 +991,7 @@ public class Game : MonoBehaviour {
             if (flickerTime > (500 - ((3 - life) * 100) + ((life - 3) * 130)))
             {
                 flickerTime = 0;
-                isFlicher = !isFlicher;
+                isFlicker = !isFlicker;
             }
         }
 
@@ -1110,7 +1110,7 @@ public class Game : MonoBehaviour {
                             // AddTime moles grant five seconds and leave the score alone; the
                             // position is saved in design space so OnGUI can fade the +time
                             // texture where the tap landed.
-                            ganrelTime += 5;
+                            generalTime += 5;
                             isAddTime = true;
                             addTimeAlpha = 0.5f;
                             addTimePosition = new Vector2(mouse.x / GameSettings.ScreenScale.x, mouse.y / GameSettings.ScreenScale.y);
@@ -1602,9 +1602,9 @@ public class Game : MonoBehaviour {
             {
                 // Two white copies offset by 2 pixels either side, then black in the middle, give
                 // the timer an outline.
-                GUI.Label(new Rect(588, 6, 100, 100), ganrelTime.ToString(), guiTimeWhite);
-                GUI.Label(new Rect(592, 10, 100, 100), ganrelTime.ToString(), guiTimeWhite);
-                GUI.Label(new Rect(590, 8, 100, 100), ganrelTime.ToString(), guiTimeBlack);
+                GUI.Label(new Rect(588, 6, 100, 100), generalTime.ToString(), guiTimeWhite);
+                GUI.Label(new Rect(592, 10, 100, 100), generalTime.ToString(), guiTimeWhite);
+                GUI.Label(new Rect(590, 8, 100, 100), generalTime.ToString(), guiTimeBlack);
             }
 
 
@@ -1614,14 +1614,14 @@ public class Game : MonoBehaviour {
                 switch (life)
                 {
                     case 1:
-                        if (isFlicher)
+                        if (isFlicker)
                         {
                             GUI.DrawTexture(new Rect(30, 25, t2dLife.width, t2dLife.height), t2dLife); //X First
                         }
                         break;
                     case 2:
                         GUI.DrawTexture(new Rect(30, 25, t2dLife.width, t2dLife.height), t2dLife); //X First
-                        if (isFlicher)
+                        if (isFlicker)
                         {
                             GUI.DrawTexture(new Rect(100, 25, t2dLife.width, t2dLife.height), t2dLife); //X second
                         }
@@ -1629,7 +1629,7 @@ public class Game : MonoBehaviour {
                     case 3:
                         GUI.DrawTexture(new Rect(30, 25, t2dLife.width, t2dLife.height), t2dLife); //X First
                         GUI.DrawTexture(new Rect(100, 25, t2dLife.width, t2dLife.height), t2dLife); //X second
-                        if (isFlicher)
+                        if (isFlicker)
                         {
                             GUI.DrawTexture(new Rect(170, 25, t2dLife.width, t2dLife.height), t2dLife); //X third
                         }
@@ -1638,7 +1638,7 @@ public class Game : MonoBehaviour {
                         GUI.DrawTexture(new Rect(30, 25, t2dLife.width, t2dLife.height), t2dLife); //X First
                         GUI.DrawTexture(new Rect(100, 25, t2dLife.width, t2dLife.height), t2dLife); //X second
                         GUI.DrawTexture(new Rect(170, 25, t2dLife.width, t2dLife.height), t2dLife); //X third
-                        if (isFlicher)
+                        if (isFlicker)
                         {
                             GUI.DrawTexture(new Rect(240, 25, t2dLife.width, t2dLife.height), t2dLife); //X forth
                         }
@@ -1648,7 +1648,7 @@ public class Game : MonoBehaviour {
                         GUI.DrawTexture(new Rect(100, 25, t2dLife.width, t2dLife.height), t2dLife); //X second
                         GUI.DrawTexture(new Rect(170, 25, t2dLife.width, t2dLife.height), t2dLife); //X third
                         GUI.DrawTexture(new Rect(240, 25, t2dLife.width, t2dLife.height), t2dLife); //X forth
-                        if (isFlicher)
+                        if (isFlicker)
                         {
                             GUI.DrawTexture(new Rect(310, 25, t2dLife.width, t2dLife.height), t2dLife); //X fifth
                         }

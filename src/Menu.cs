@@ -14,7 +14,7 @@ public class Menu : MonoBehaviour {
 	public GUIButton btnPlayBoss;
 	public GUIStyle guistyle;
 	public GUIStyle guiStyle2;
-	bool isPlayCortoon=true;
+	bool isPlayCartoon=true;
 	bool isClose;
 	bool isHint;
 	public Texture t2dBtn;
@@ -196,7 +196,7 @@ public class Menu : MonoBehaviour {
 			}
 			// While the intro strip plays, dialogs are held in the Stop state, so the menu buttons
 			// ignore input until a tap or Escape ends it.
-			if(!isPlayCortoon){
+			if(!isPlayCartoon){
 				UpdateMenu();
 			}else{
 				GameSettings.DialogState=DialogState.Stop;
@@ -214,7 +214,7 @@ public class Menu : MonoBehaviour {
 							showToast=ShowStep.Complete;
 						}
 						if (Input.GetMouseButtonUp(0) || Input.GetKeyDown(KeyCode.Escape)){
-							isPlayCortoon=false;
+							isPlayCartoon=false;
 							GameSettings.DialogState=DialogState.Resume;
 						}
 					}
@@ -230,7 +230,7 @@ public class Menu : MonoBehaviour {
 					}
 					if (Input.GetMouseButtonUp(0) || Input.GetKeyDown(KeyCode.Escape)){
 						GameSettings.DialogState=DialogState.Resume;
-						isPlayCortoon=false;
+						isPlayCartoon=false;
 					}
 				}
 			}
@@ -310,7 +310,7 @@ public class Menu : MonoBehaviour {
 	void PlayGeneralAction(object sender,System.EventArgs e){
 		buttonAudio.Play();
 		GameSettings.GameMode=GameMode.General;
-		Game.ganrelTime=60;
+		Game.generalTime=60;
 		Game.life=5;
 		maskEffect.TransformState=TransformState.FadeIn;
 		DRANORELUnityHook.hideHookUI();
@@ -375,7 +375,7 @@ public class Menu : MonoBehaviour {
 					dialog.Show();
 				}
 			}
-			if(isPlayCortoon)
+			if(isPlayCartoon)
 				Graphics.DrawTexture(cartoonRect,t2dCartoon);
 		}
 		maskEffect.Draw();

@@ -153,7 +153,7 @@ public class JobTests {
 		scene.Game.score = 90;
 		// A hit just before the time runs out: its 30 points count.
 		scene.Tap (scene.Up (MoleType.General));
-		Game.ganrelTime = 0;
+		Game.generalTime = 0;
 		scene.Do ("wait 0.5");
 		Assert.Equal (GameState.Over, GameSettings.GameState);
 		string output = scene.Output.ToString ();

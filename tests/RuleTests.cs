@@ -63,11 +63,11 @@ public class RuleTests {
 	[InlineData (MoleType.Cute, 0, 0, -1)]
 	public void EachKindOfMoleScoresAddsTimeOrCostsALife (MoleType type, int points, int seconds, int lives) {
 		Scene scene = Scene.Playing (GameMode.General);
-		int time = Game.ganrelTime, life = Game.life;
+		int time = Game.generalTime, life = Game.life;
 		scene.Game.intervalTimer = 0;
 		scene.Tap (scene.Up (type));
 		scene.Do ("wait 0.5");
-		Assert.Equal (new[] { points, time + seconds, life + lives }, new[] { scene.Game.score, Game.ganrelTime, Game.life });
+		Assert.Equal (new[] { points, time + seconds, life + lives }, new[] { scene.Game.score, Game.generalTime, Game.life });
 	}
 
 	[Fact]
@@ -162,13 +162,13 @@ public class RuleTests {
 	[Fact]
 	public void GameOverScreenIgnoresTapsForASecondThenPlaysAgainOrGoesBack () {
 		Scene scene = Scene.Playing (GameMode.General, "highScore=500\n");
-		Game.ganrelTime = 0;
+		Game.generalTime = 0;
 		scene.Do ("wait 0.1", "tap 640 360");
 		Assert.Equal (GameState.Over, GameSettings.GameState);
 		scene.Do ("wait 1", "tap 640 360");
 		Assert.Equal (GameState.Help, GameSettings.GameState);
 		scene.Do ("tap 675 535", "wait 3.2");
-		Game.ganrelTime = 0;
+		Game.generalTime = 0;
 		scene.Do ("wait 0.1", "key Escape");
 		Assert.Equal (ScreenState.Menu, GameSettings.CurrentScreen);
 	}

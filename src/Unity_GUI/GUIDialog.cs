@@ -96,7 +96,7 @@ namespace Unity_GUI {
 		}
 
 
-		private void OkAction (System.Object sneder, EventArgs e)
+		private void OkAction (System.Object sender, EventArgs e)
 		{
 			// Action dialogs close through the exit slide in Update rather than at once.
 			if (IsAction) {
