@@ -29,7 +29,7 @@ public class DRANORELScript : MonoBehaviour
 		// Resets the slot counter so the two score callbacks fill TempScore index 0 then 1, in the
 		// order the loads were issued.
 		if (result == "true") {
-			GameSettings.TestCount = 0;
+			GameSettings.ScoreSlot = 0;
 			DRANORELUnityHook.loadScore ("LOm89Qi1ZASJX");
 			DRANORELUnityHook.loadScore ("Lgs8ZkvVAmPZ9");
 		}
@@ -48,18 +48,18 @@ public class DRANORELScript : MonoBehaviour
 			// suffix go, e.g. "12,345X" becomes "12345" and "999X" becomes "999".
 			result_formatted = System.Text.RegularExpressions.Regex.Replace (result_formatted, "[^0-9]", "");
 			
-			// TestCount advances only after the first result, so any later callback overwrites
+			// ScoreSlot advances only after the first result, so any later callback overwrites
 			// slot 1 and BossScore.
-			GameSettings.TempScore[GameSettings.TestCount] = result_formatted;			
+			GameSettings.TempScore[GameSettings.ScoreSlot] = result_formatted;			
 			
 			// Throws if the answer held no digit at all.
-			int score = System.Convert.ToInt32(GameSettings.TempScore[GameSettings.TestCount]);
-			if (GameSettings.TestCount == 1) {
+			int score = System.Convert.ToInt32(GameSettings.TempScore[GameSettings.ScoreSlot]);
+			if (GameSettings.ScoreSlot == 1) {
 				GameSettings.BossScore = score;
 			}
-			if (GameSettings.TestCount == 0) {
+			if (GameSettings.ScoreSlot == 0) {
 				GameSettings.GeneralScore = score;
-				GameSettings.TestCount++;
+				GameSettings.ScoreSlot++;
 			}
 		}
 		

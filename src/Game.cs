@@ -1279,10 +1279,10 @@ public class Game : MonoBehaviour {
                             , DRANORELUnityHook.DRANORELSocialType.FACEBOOK);
                 }
 
-                // IsLock entries are set to true once the achievement is unlocked, so each popup
-                // and unlock happens only once, and Menu.SaveGameData keeps the flag only when it
+                // IsUnlocked entries are set to true once the achievement is unlocked, so each
+                // popup and unlock happens only once, and Menu.SaveGameData keeps the flag only when it
                 // runs on a new best score.
-                if (!GameSettings.IsLock[0])
+                if (!GameSettings.IsUnlocked[0])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1295,7 +1295,7 @@ public class Game : MonoBehaviour {
 
                     DRANORELUnityHook.unlockAchievement("AhyAZK7uvJR6WdA");
                     
-                    GameSettings.IsLock[0] = true;
+                    GameSettings.IsUnlocked[0] = true;
                 }
 
                 DRANORELUnityHook.submitScore("LOm89Qi1ZASJX", GameSettings.GeneralScore);
@@ -1307,7 +1307,7 @@ public class Game : MonoBehaviour {
             // added.
             if (tempScore > 5000)
             {
-                if (!GameSettings.IsLock[3])
+                if (!GameSettings.IsUnlocked[3])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1319,12 +1319,12 @@ public class Game : MonoBehaviour {
                     }
 
                     DRANORELUnityHook.unlockAchievement("A7tsZ6COED7sG2Q");
-                    GameSettings.IsLock[3] = true;
+                    GameSettings.IsUnlocked[3] = true;
                 }
             }
             if (tempScore > 3500)
             {
-                if (!GameSettings.IsLock[2])
+                if (!GameSettings.IsUnlocked[2])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1336,12 +1336,12 @@ public class Game : MonoBehaviour {
                     }
 
                     DRANORELUnityHook.unlockAchievement("APjrBfxkvtUWIib");
-                    GameSettings.IsLock[2] = true;
+                    GameSettings.IsUnlocked[2] = true;
                 }
             }
             if (tempScore > 2000)
             {
-                if (!GameSettings.IsLock[1])
+                if (!GameSettings.IsUnlocked[1])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1353,7 +1353,7 @@ public class Game : MonoBehaviour {
                     }
 
                     DRANORELUnityHook.unlockAchievement("A6Z1mOZfRDEcDT9");
-                    GameSettings.IsLock[1] = true;
+                    GameSettings.IsUnlocked[1] = true;
                 }
             }
         }
@@ -1370,7 +1370,7 @@ public class Game : MonoBehaviour {
                             , DRANORELUnityHook.DRANORELSocialType.FACEBOOK);
                 }
 
-                if (!GameSettings.IsLock[4])
+                if (!GameSettings.IsUnlocked[4])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1382,18 +1382,18 @@ public class Game : MonoBehaviour {
                     }
 
                     DRANORELUnityHook.unlockAchievement("AUkkp2JbI4omshP");
-                    GameSettings.IsLock[4] = true;
+                    GameSettings.IsUnlocked[4] = true;
                 }
 
                 DRANORELUnityHook.submitScore("Lgs8ZkvVAmPZ9", GameSettings.BossScore);
 
                 Menu.SaveGameData();
             }
-            // Boss thresholds follow the same highest-first order as normal mode, with IsLock 4 to
-            // 7 reserved for boss mode.
+            // Boss thresholds follow the same highest-first order as normal mode, with IsUnlocked
+            // 4 to 7 reserved for boss mode.
             if (tempScore > 12000)
             {
-                if (!GameSettings.IsLock[7])
+                if (!GameSettings.IsUnlocked[7])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1405,12 +1405,12 @@ public class Game : MonoBehaviour {
                     }
 
                     DRANORELUnityHook.unlockAchievement("ASYckEitEfipkGz");
-                    GameSettings.IsLock[7] = true;
+                    GameSettings.IsUnlocked[7] = true;
                 }
             }
             if (tempScore > 8000)
             {
-                if (!GameSettings.IsLock[6])
+                if (!GameSettings.IsUnlocked[6])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1422,12 +1422,12 @@ public class Game : MonoBehaviour {
                     }
 
                     DRANORELUnityHook.unlockAchievement("ALucFkcNMrHI2Qd");
-                    GameSettings.IsLock[6] = true;
+                    GameSettings.IsUnlocked[6] = true;
                 }
             }
             if (tempScore > 4000)
             {
-                if (!GameSettings.IsLock[5])
+                if (!GameSettings.IsUnlocked[5])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
                     {
@@ -1439,7 +1439,7 @@ public class Game : MonoBehaviour {
                     }
 
                     DRANORELUnityHook.unlockAchievement("AoV3X3MY0KLaNDY");
-                    GameSettings.IsLock[5] = true;
+                    GameSettings.IsUnlocked[5] = true;
                 }
             }
         }

@@ -17,10 +17,10 @@ public class GameSettings {
 	public static int BossScore;
 	public static int PlayGameNumber;
 	// The slot of TempScore that the next leaderboard answer fills.
-	public static int TestCount;
+	public static int ScoreSlot;
 	public static bool NoFirstPlay;
 	// One flag for each achievement, saved as Look0 to Look7.
-	public static bool[] IsLock = new bool[8];
+	public static bool[] IsUnlocked = new bool[8];
 	public static string[] TempScore = new string[2];
 	public static string[,] GameString;
 	// 100 MoleType values each, picked by Random.Next(0, 100); only boss mode holds Boss.

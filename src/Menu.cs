@@ -81,11 +81,11 @@ public class Menu : MonoBehaviour {
 		DRANORELUnityHook.showHookUI();
 		DRANORELUnityHook.launchBannerAd();
 		// PlayerPrefs.GetInt returns 0 for missing keys, so a first run starts with zero scores
-		// and every IsLock flag false.
+		// and every IsUnlocked flag false.
 		GameSettings.GeneralScore=PlayerPrefs.GetInt("highScore");
 		GameSettings.BossScore=PlayerPrefs.GetInt("bossScore");
-		for (int i = 0; i < GameSettings.IsLock.Length; i++) {
-			GameSettings.IsLock[i]=Convert.ToBoolean(PlayerPrefs.GetInt("Look"+i));
+		for (int i = 0; i < GameSettings.IsUnlocked.Length; i++) {
+			GameSettings.IsUnlocked[i]=Convert.ToBoolean(PlayerPrefs.GetInt("Look"+i));
 		}
 		GameSettings.NoFirstPlay=Convert.ToBoolean(PlayerPrefs.GetInt("NoFirstPlay"));
 		// The saved date only exists after a previous SaveGameData, so it is read only once
@@ -99,28 +99,28 @@ public class Menu : MonoBehaviour {
 		// Achievements and scores are pushed again on every launch, so progress earned offline
 		// reaches the server at the next online start.
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			if(GameSettings.IsLock[0]){
+			if(GameSettings.IsUnlocked[0]){
 				DRANORELUnityHook.unlockAchievement("AhyAZK7uvJR6WdA");
 			}
-			if(GameSettings.IsLock[1]){
+			if(GameSettings.IsUnlocked[1]){
 				DRANORELUnityHook.unlockAchievement("A6Z1mOZfRDEcDT9");
 			}
-			if(GameSettings.IsLock[2]){
+			if(GameSettings.IsUnlocked[2]){
 				DRANORELUnityHook.unlockAchievement("APjrBfxkvtUWIib");
 			}
-			if(GameSettings.IsLock[3]){
+			if(GameSettings.IsUnlocked[3]){
 				DRANORELUnityHook.unlockAchievement("A7tsZ6COED7sG2Q");
 			}
-			if(GameSettings.IsLock[4]){
+			if(GameSettings.IsUnlocked[4]){
 				DRANORELUnityHook.unlockAchievement("AUkkp2JbI4omshP");
 			}
-			if(GameSettings.IsLock[5]){
+			if(GameSettings.IsUnlocked[5]){
 				DRANORELUnityHook.unlockAchievement("AoV3X3MY0KLaNDY");
 			}
-			if(GameSettings.IsLock[6]){
+			if(GameSettings.IsUnlocked[6]){
 				DRANORELUnityHook.unlockAchievement("ALucFkcNMrHI2Qd");
 			}
-			if(GameSettings.IsLock[7]){
+			if(GameSettings.IsUnlocked[7]){
 				DRANORELUnityHook.unlockAchievement("ASYckEitEfipkGz");
 			}
 			DRANORELUnityHook.submitScore("Lgs8ZkvVAmPZ9",GameSettings.BossScore);
@@ -177,8 +177,8 @@ public class Menu : MonoBehaviour {
 	public static void SaveGameData(){
 		PlayerPrefs.SetInt("highScore",GameSettings.GeneralScore);
 		PlayerPrefs.SetInt("bossScore",GameSettings.BossScore);
-		for (int i = 0; i < GameSettings.IsLock.Length; i++) {
-			PlayerPrefs.SetInt("Look"+i,Convert.ToInt32(GameSettings.IsLock[i]));
+		for (int i = 0; i < GameSettings.IsUnlocked.Length; i++) {
+			PlayerPrefs.SetInt("Look"+i,Convert.ToInt32(GameSettings.IsUnlocked[i]));
 		}
 		if(!GameSettings.NoFirstPlay){
 			GameSettings.NoFirstPlay=true;

@@ -25,7 +25,7 @@ public class JobTests {
 		Assert.Contains (Plugin + "sumbitScore(LOm89Qi1ZASJX, 1234)", output);
 		Assert.Contains (Plugin + "sumbitScore(Lgs8ZkvVAmPZ9, 567)", output);
 		Assert.Equal (new[] { 1234, 567, DateTime.Now.Day }, new[] { GameSettings.GeneralScore, GameSettings.BossScore, Menu.day });
-		Assert.True (GameSettings.NoFirstPlay && GameSettings.IsLock[2] && !GameSettings.IsLock[0]);
+		Assert.True (GameSettings.NoFirstPlay && GameSettings.IsUnlocked[2] && !GameSettings.IsUnlocked[0]);
 		Assert.Equal (SupportLanguage.Chinese_TW, GameSettings.Language);
 		Assert.Equal (63, scene.Menu.guiStyle2.fontSize);
 	}
@@ -170,14 +170,14 @@ public class JobTests {
 	public void PauseAndQuitSaveAndTheNextLaunchReadsItBack () {
 		Scene scene = new Scene ();
 		GameSettings.GeneralScore = 300;
-		GameSettings.IsLock[5] = true;
+		GameSettings.IsUnlocked[5] = true;
 		scene.Do ("pause");
 		Assert.Contains ("highScore=300", File.ReadAllText (scene.Prefs));
 		GameSettings.BossScore = 800;
 		Assert.False (scene.Do ("quit"));
 		scene.Launch ();
 		Assert.Equal (new[] { 300, 800 }, new[] { GameSettings.GeneralScore, GameSettings.BossScore });
-		Assert.True (GameSettings.IsLock[5] && GameSettings.NoFirstPlay);
+		Assert.True (GameSettings.IsUnlocked[5] && GameSettings.NoFirstPlay);
 	}
 
 	[Fact]

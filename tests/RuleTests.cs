@@ -141,7 +141,7 @@ public class RuleTests {
 		scene.Game.score = score;
 		Game.life = 0;
 		scene.Do ("wait 0.1");
-		Assert.Equal (locks, Enumerable.Range (0, 8).Where (i => GameSettings.IsLock[i]));
+		Assert.Equal (locks, Enumerable.Range (0, 8).Where (i => GameSettings.IsUnlocked[i]));
 		Assert.Equal (locks.Length, Game.dialogs.Count);
 		foreach (string achievement in achievements)
 			Assert.Contains (Plugin + "unlockAchievement(" + achievement + ")", scene.Output.ToString ());
@@ -191,7 +191,7 @@ public class RuleTests {
 		Assert.Equal (0, GameSettings.GeneralScore);
 		Scene scene = new Scene ();
 		scene.Do ("send loginCB false", "send loadScoreCB true", "send loadScoreCB false");
-		Assert.Equal (new[] { 0, 0 }, new[] { GameSettings.GeneralScore, GameSettings.TestCount });
+		Assert.Equal (new[] { 0, 0 }, new[] { GameSettings.GeneralScore, GameSettings.ScoreSlot });
 		Assert.DoesNotContain ("Exception", scene.Output.ToString ());
 	}
 }
