@@ -182,13 +182,13 @@ public class Game : MonoBehaviour {
         objRandom = new System.Random();
 
         holePosition = new Rect[11];
-        holePosition[0] = new Rect(214, 238, ((float)t2dHole.width * 0.72f), ((float)t2dHole.height * 0.72f));
-        holePosition[1] = new Rect(411, 238, ((float)t2dHole.width * 0.72f), ((float)t2dHole.height * 0.72f));
-        holePosition[2] = new Rect(627, 238, ((float)t2dHole.width * 0.72f), ((float)t2dHole.height * 0.72f));
-        holePosition[3] = new Rect(835, 238, ((float)t2dHole.width * 0.72f), ((float)t2dHole.height * 0.72f));
-        holePosition[4] = new Rect(234, 340, ((float)t2dHole.width * 0.85f), ((float)t2dHole.height * 0.85f));
-        holePosition[5] = new Rect(493, 340, ((float)t2dHole.width * 0.85f), ((float)t2dHole.height * 0.85f));
-        holePosition[6] = new Rect(765, 340, ((float)t2dHole.width * 0.85f), ((float)t2dHole.height * 0.85f));
+        holePosition[0] = new Rect(214, 238, t2dHole.width * 0.72f, t2dHole.height * 0.72f);
+        holePosition[1] = new Rect(411, 238, t2dHole.width * 0.72f, t2dHole.height * 0.72f);
+        holePosition[2] = new Rect(627, 238, t2dHole.width * 0.72f, t2dHole.height * 0.72f);
+        holePosition[3] = new Rect(835, 238, t2dHole.width * 0.72f, t2dHole.height * 0.72f);
+        holePosition[4] = new Rect(234, 340, t2dHole.width * 0.85f, t2dHole.height * 0.85f);
+        holePosition[5] = new Rect(493, 340, t2dHole.width * 0.85f, t2dHole.height * 0.85f);
+        holePosition[6] = new Rect(765, 340, t2dHole.width * 0.85f, t2dHole.height * 0.85f);
         holePosition[7] = new Rect(63, 455, t2dHole.width, t2dHole.height);
         holePosition[8] = new Rect(337, 455, t2dHole.width, t2dHole.height);
         holePosition[9] = new Rect(632, 455, t2dHole.width, t2dHole.height);
@@ -200,13 +200,13 @@ public class Game : MonoBehaviour {
             mole[i] = new Mole();
             mole[i].BossState = BossState.None;
         }
-        mole[0].Position = new Rect(240, 121, ((float)t2dMole0_0.width * 0.7f), ((float)t2dMole0_0.height * 0.7f));
-        mole[1].Position = new Rect(430, 121, ((float)t2dMole0_0.width * 0.7f), ((float)t2dMole0_0.height * 0.7f));
-        mole[2].Position = new Rect(650, 121, ((float)t2dMole0_0.width * 0.7f), ((float)t2dMole0_0.height * 0.7f));
-        mole[3].Position = new Rect(860, 121, ((float)t2dMole0_0.width * 0.7f), ((float)t2dMole0_0.height * 0.7f));
-        mole[4].Position = new Rect(275, 210, ((float)t2dMole0_0.width * 0.8f), ((float)t2dMole0_0.height * 0.8f));
-        mole[5].Position = new Rect(535, 210, ((float)t2dMole0_0.width * 0.8f), ((float)t2dMole0_0.height * 0.8f));
-        mole[6].Position = new Rect(810, 210, ((float)t2dMole0_0.width * 0.8f), ((float)t2dMole0_0.height * 0.8f));
+        mole[0].Position = new Rect(240, 121, t2dMole0_0.width * 0.7f, t2dMole0_0.height * 0.7f);
+        mole[1].Position = new Rect(430, 121, t2dMole0_0.width * 0.7f, t2dMole0_0.height * 0.7f);
+        mole[2].Position = new Rect(650, 121, t2dMole0_0.width * 0.7f, t2dMole0_0.height * 0.7f);
+        mole[3].Position = new Rect(860, 121, t2dMole0_0.width * 0.7f, t2dMole0_0.height * 0.7f);
+        mole[4].Position = new Rect(275, 210, t2dMole0_0.width * 0.8f, t2dMole0_0.height * 0.8f);
+        mole[5].Position = new Rect(535, 210, t2dMole0_0.width * 0.8f, t2dMole0_0.height * 0.8f);
+        mole[6].Position = new Rect(810, 210, t2dMole0_0.width * 0.8f, t2dMole0_0.height * 0.8f);
         mole[7].Position = new Rect(135, 310, t2dMole0_0.width, t2dMole0_0.height);
         mole[8].Position = new Rect(410, 310, t2dMole0_0.width, t2dMole0_0.height);
         mole[9].Position = new Rect(700, 310, t2dMole0_0.width, t2dMole0_0.height);
@@ -1495,13 +1495,13 @@ public class Game : MonoBehaviour {
         {
             // Every mole is drawn with the width of the first sprite, whatever its row scale; the
             // hit rects use the same width.
-            DrawTextureWithTexCoords(new Rect(mole.Position.x, (mole.Position.y + mole.Position.height), t2dMole0_0.width * (1f), (mole.MoveValue - mole.Position.height)), mole.ShowArea, t2dMole[(int)mole.MoleType, Convert.ToInt32(mole.IsHit)]);
+            DrawTextureWithTexCoords(new Rect(mole.Position.x, (mole.Position.y + mole.Position.height), t2dMole0_0.width, (mole.MoveValue - mole.Position.height)), mole.ShowArea, t2dMole[(int)mole.MoleType, Convert.ToInt32(mole.IsHit)]);
         }
         else
         {
             // The boss sprite follows BossState, so None through Third must map to indices 0 to 3
             // of t2dMoleBoss.
-            DrawTextureWithTexCoords(new Rect(mole.Position.x, (mole.Position.y + mole.Position.height), t2dMole0_0.width * (1f), (mole.MoveValue - mole.Position.height)), mole.ShowArea, t2dMoleBoss[(int)mole.BossState]);
+            DrawTextureWithTexCoords(new Rect(mole.Position.x, (mole.Position.y + mole.Position.height), t2dMole0_0.width, (mole.MoveValue - mole.Position.height)), mole.ShowArea, t2dMoleBoss[(int)mole.BossState]);
         }
         if (GameSettings.GameMode == GameMode.General)
         {
