@@ -1658,7 +1658,7 @@ public class Game : MonoBehaviour {
 
             if (GameSettings.GameState == GameState.Pause)
             {
-                GUI.DrawTexture(new Rect(0, 0, 1280, 720), t2dMask);
+                GUI.DrawTexture(new Rect(0, 0, GameSettings.ScreenWidth, GameSettings.ScreenHeight), t2dMask);
                 Graphics.DrawTexture(new Rect(GameSettings.ScreenWidth / 2 - t2dPause.width / 2 + 50, GameSettings.ScreenHeight / 2 - t2dPause.height / 2 + pauseTempY, t2dPause.width, t2dPause.height), t2dPause);
                 // Button positions are moved with the panel each frame, so their hit areas follow
                 // the slide as well as their drawing.
@@ -1689,7 +1689,7 @@ public class Game : MonoBehaviour {
 
             if (GameSettings.GameState == GameState.Over)
             {
-                GUI.DrawTexture(new Rect(0, 0, 1280, 720), t2dMask);
+                GUI.DrawTexture(new Rect(0, 0, GameSettings.ScreenWidth, GameSettings.ScreenHeight), t2dMask);
                 GUI.DrawTexture(new Rect(640 - t2dScorePlane.width / 2, 117, t2dScorePlane.width, t2dScorePlane.height), t2dScorePlane);
                 btnPlay.Draw();
                 btnHome.Draw();
@@ -1713,7 +1713,7 @@ public class Game : MonoBehaviour {
         
             if(GameSettings.GameState == GameState.Help)
             {
-                GUI.DrawTexture(new Rect(0, 0, 1280, 720), t2dMask);
+                GUI.DrawTexture(new Rect(0, 0, GameSettings.ScreenWidth, GameSettings.ScreenHeight), t2dMask);
                 if(GameSettings.GameMode == GameMode.General)
                 {
                     GUI.DrawTexture(new Rect(0, 360 - t2dHelpNormal.height / 2, t2dHelpNormal.width, t2dHelpNormal.height), t2dHelpNormal);

@@ -210,7 +210,7 @@ public class Menu : MonoBehaviour {
 					}
 					if(!GameSettings.NoFirstPlay){
 						if(showToast==ShowStep.Show){
-							DRANORELUnityHook.showToast(GameSettings.GameString[(int)GameSettings.Language,25],1,81);
+							DRANORELUnityHook.showToast(GameSettings.GameString[(int)GameSettings.Language,25],DRANORELUnityHook.LENGTH_LONG,81);
 							showToast=ShowStep.Complete;
 						}
 						if (Input.GetMouseButtonUp(0) || Input.GetKeyDown(KeyCode.Escape)){
@@ -225,7 +225,7 @@ public class Menu : MonoBehaviour {
 						showToast=ShowStep.Show;
 					}
 					if(showToast==ShowStep.Show){
-						DRANORELUnityHook.showToast(GameSettings.GameString[(int)GameSettings.Language,25],1,81);
+						DRANORELUnityHook.showToast(GameSettings.GameString[(int)GameSettings.Language,25],DRANORELUnityHook.LENGTH_LONG,81);
 						showToast=ShowStep.Complete;
 					}
 					if (Input.GetMouseButtonUp(0) || Input.GetKeyDown(KeyCode.Escape)){
@@ -289,7 +289,7 @@ public class Menu : MonoBehaviour {
 					Application.Quit();
 				}
 				if(!isClose){
-					DRANORELUnityHook.showToast(GameSettings.GameString[(int)GameSettings.Language,24],1,81);
+					DRANORELUnityHook.showToast(GameSettings.GameString[(int)GameSettings.Language,24],DRANORELUnityHook.LENGTH_LONG,81);
 					isClose=true;
 				}
 			}
