@@ -1280,8 +1280,8 @@ public class Game : MonoBehaviour {
                 }
 
                 // IsUnlocked entries are set to true once the achievement is unlocked, so each
-                // popup and unlock happens only once, and Menu.SaveGameData keeps the flag only when it
-                // runs on a new best score.
+                // popup and unlock happens only once, and Menu.SaveGameData keeps the flag only
+                // when it runs on a new best score.
                 if (!GameSettings.IsUnlocked[0])
                 {
                     if (GameSettings.Language == SupportLanguage.English)
